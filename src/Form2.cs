@@ -10,28 +10,6 @@ namespace SMTP_Diag_Tool
             InitializeComponent();
         }
 
-        //Form overrides dispose to clean up the component list.
-        protected override void Dispose(bool disposing)
-        {
-            try
-            {
-                if (disposing)
-                {
-                    if ((components != null))
-                    {
-                        components.Dispose();
-                    }
-                }
-            }
-            finally
-            {
-                base.Dispose(disposing);
-            }
-        }
-
-        //Required by the Windows Form Designer
-        private System.ComponentModel.IContainer components;
-
         private System.Windows.Forms.TextBox _txtlog;
 
         internal virtual System.Windows.Forms.TextBox txtlog
