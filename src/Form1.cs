@@ -408,6 +408,11 @@ namespace SMTP_Diag_Tool
                     Htmlmailer1.User = txtuser.Text;
                     Htmlmailer1.Password = txtpassword.Text;
                 }
+                else
+                {
+                    Htmlmailer1.User = "";
+                    Htmlmailer1.Password = "";
+                }
                 if ((RadioButton1.Checked))
                 {
                     Htmlmailer1.AuthMechanism = nsoftware.IPWorks.HtmlmailerAuthMechanisms.amUserPassword;

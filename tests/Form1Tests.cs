@@ -119,6 +119,12 @@ namespace SMTP_Diag_Tool.Tests
             Assert.Contains(Environment.NewLine + authLine, Log);
             Assert.Single(server.Messages);
             Assert.EndsWith("Message Sent Successfully", Log);
+
+            form.chkauth.Checked = false;
+            form.btnsend.PerformClick();
+
+            Assert.Single(server.AuthLines);
+            Assert.Equal(2, server.Messages.Count);
         }
 
         [Fact]
