@@ -439,18 +439,12 @@ namespace SMTP_Diag_Tool
                 Htmlmailer1.Connect();
                 Htmlmailer1.Send();
                 Htmlmailer1.Disconnect();
-                {
-                    var withBlock1 = SMTP_Diag_Tool.My.MyProject.Forms;
-                    withBlock1.Form2.txtlog.Text = withBlock1.Form2.txtlog.Text + System.Environment.NewLine + "Message Sent Successfully";
-                }
+                SMTP_Diag_Tool.My.MyProject.Forms.Form2.txtlog.Text = SMTP_Diag_Tool.My.MyProject.Forms.Form2.txtlog.Text + System.Environment.NewLine + "Message Sent Successfully";
             }
             catch (Exception ex)
             {
-                {
-                    var withBlock2 = SMTP_Diag_Tool.My.MyProject.Forms;
-                    withBlock2.Form2.txtlog.Text = withBlock2.Form2.txtlog.Text + System.Environment.NewLine + "Error: " + ex.Message;
-                    withBlock2.Form2.txtlog.Text = withBlock2.Form2.txtlog.Text + System.Environment.NewLine + "Failed to send message";
-                }
+                SMTP_Diag_Tool.My.MyProject.Forms.Form2.txtlog.Text = SMTP_Diag_Tool.My.MyProject.Forms.Form2.txtlog.Text + System.Environment.NewLine + "Error: " + ex.Message;
+                SMTP_Diag_Tool.My.MyProject.Forms.Form2.txtlog.Text = SMTP_Diag_Tool.My.MyProject.Forms.Form2.txtlog.Text + System.Environment.NewLine + "Failed to send message";
                 Htmlmailer1.Disconnect();
             }
 
