@@ -25,7 +25,7 @@ namespace SMTP_Diag_Tool
             {
                 if (disposing)
                 {
-                    if ((components != null))
+                    if (components != null)
                     {
                         components.Dispose();
                     }
@@ -403,7 +403,7 @@ namespace SMTP_Diag_Tool
                 Htmlmailer1.Cc = txtcc.Text;
                 Htmlmailer1.BCc = txtbcc.Text;
                 Htmlmailer1.Timeout = 10;
-                if ((chkauth.Checked))
+                if (chkauth.Checked)
                 {
                     Htmlmailer1.User = txtuser.Text;
                     Htmlmailer1.Password = txtpassword.Text;
@@ -413,19 +413,19 @@ namespace SMTP_Diag_Tool
                     Htmlmailer1.User = "";
                     Htmlmailer1.Password = "";
                 }
-                if ((RadioButton1.Checked))
+                if (RadioButton1.Checked)
                 {
                     Htmlmailer1.AuthMechanism = nsoftware.IPWorks.HtmlmailerAuthMechanisms.amUserPassword;
                 }
-                else if ((RadioButton2.Checked))
+                else if (RadioButton2.Checked)
                 {
                     Htmlmailer1.AuthMechanism = nsoftware.IPWorks.HtmlmailerAuthMechanisms.amCRAMMD5;
                 }
-                else if ((RadioButton3.Checked))
+                else if (RadioButton3.Checked)
                 {
                     Htmlmailer1.AuthMechanism = nsoftware.IPWorks.HtmlmailerAuthMechanisms.amNTLM;
                 }
-                else if ((RadioButton4.Checked))
+                else if (RadioButton4.Checked)
                 {
                     Htmlmailer1.AuthMechanism = nsoftware.IPWorks.HtmlmailerAuthMechanisms.amKerberos;
                 }
